@@ -85,6 +85,15 @@ namespace DL4c
             PreviousSelection,
             NextSelection
         }
+        /// <summary>
+        /// Fusion procedure codes held in ReportFile.FusionTypeAndSpecCode.
+        /// </summary>
+        public enum FusionType
+        {
+            BUTTFUSION_PLANER_ISO_20MM = 13,
+            BUTTFUSION_PLANER_TEFLON = 14
+        }
+
         private FormDL4c.FileButtonDirection fileButtonSelectionDirection;  // To help with wording of "File outside range" message.
 
         public FormDL4c(string[] args)
