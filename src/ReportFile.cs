@@ -349,8 +349,7 @@ namespace DL4c
 		                    bw.Write((short)MaxCoolPressurePSI);
 		                    bw.Write((short)MinCoolPressurePSI);
 		                }
-		                // ReadFromFile stops after the version-1 block. The GPS strings and photos
-		                // written here are not read back by that method.
+		                // ReadFromFile reads the GPS strings and photo slots back in this order.
 		                if(DataVersionNum > 1)
 		                {
 		                	WriteStringToFile(strLoggedGPSdata, bw, true);
@@ -622,10 +621,24 @@ namespace DL4c
                             MaxCoolPressurePSI = br.ReadInt16();
                             MinCoolPressurePSI = br.ReadInt16();
                         }
+                        // The mirror of WriteToFile: each non-empty photo slot is written to its
+                        // temp file, where FormPhotos and WriteToFile find it.
+                        if(DataVersionNum > 1)
+                        {
+                            ReadStringFromFile(ref strLoggedGPSdata, br, true);
+                            ReadStringFromFile(ref strGPSlatLong, br, true);
+                            for (int iPicNum = 1; iPicNum <= MaxNumPics; iPicNum++)
+                            {
+                                int iLength = br.ReadInt32();
+                                if(iLength > 0)
+                                {
+                                    File.WriteAllBytes(GetPhotoFullPathName(iPicNum), br.ReadBytes(iLength));
+                                    NumPicsInReport++;
+                                }
+                            }
+                        }
                         // now derive the time fields in seconds:
                         ComputeSpecTimes();
-                        
-                        // photo image data is read and written individually from PhotoForm times
                     }
                 }
             }
