@@ -85,6 +85,7 @@ namespace DL4c
             PreviousSelection,
             NextSelection
         }
+
         /// <summary>
         /// Fusion procedure codes held in ReportFile.FusionTypeAndSpecCode.
         /// </summary>
@@ -281,8 +282,8 @@ namespace DL4c
                 CurrentFileInx = -1;
                 listFileName.Clear();
 
-                // Matches any extension starting with "dl", in any case, e.g. ".DL4".
-                listFileName = Directory.GetFiles(strPathOnly, "*.dl*").ToList();
+                // Keeps any extension starting with "dl", in any case, e.g. ".DL4".
+                listFileName = Directory.GetFiles(strPathOnly).Where(s => Path.GetExtension(s).StartsWith(".dl", StringComparison.OrdinalIgnoreCase)).ToList();
                 // List<string>.Sort compares text, not numbers, so "J009" comes before "J010" only
                 // because both names have the same zero-padded length.
                 listFileName.Sort();   // Logger files are numberically sorted alphabetically, 
@@ -697,6 +698,10 @@ namespace DL4c
             // .Left) gives a half-inch margin measured from the paper edge; e.g. a 25-unit hard
             // margin gives a draw position of 25.
             System.Drawing.Graphics g = e.Graphics;
+            // Mono leaves PrintableArea empty (0 x 0); the page bounds stand in for it then.
+            System.Drawing.RectangleF printableArea = e.PageSettings.PrintableArea;
+            if (printableArea.IsEmpty)
+                printableArea = e.PageBounds;
             float widthOffsetFromPaper, heightOffsetFromPaper;
             string MasterTitleText = "AlreTix " + GetDisplayText((int)DL4cTEXT.DL4C) + " (DL4)";
             System.Drawing.Font fontTitle = new System.Drawing.Font("Arial", 16, System.Drawing.FontStyle.Bold);
@@ -707,10 +712,10 @@ namespace DL4c
             float ReportTitlePath_Padding;
             float ReportTitlePath_LeftMargin, ReportTitlePath_Top;
 
-            System.Drawing.RectangleF rect = e.PageSettings.PrintableArea;
+            System.Drawing.RectangleF rect = printableArea;
             // Centred across the printable width.
             widthOffsetFromPaper = (rect.Width - fontSizeTitle.Width) / 2;
-            heightOffsetFromPaper = 50.0f - (fontSizeTitle.Height / 8) - e.PageSettings.PrintableArea.Top;
+            heightOffsetFromPaper = 50.0f - (fontSizeTitle.Height / 8) - printableArea.Top;
             g.DrawString(MasterTitleText, fontTitle, System.Drawing.Brushes.Black, widthOffsetFromPaper, heightOffsetFromPaper);
 
             ReportTitlePath = strReportFileNameOnly;
@@ -718,7 +723,7 @@ namespace DL4c
             fontSizeReportTitlePath = g.MeasureString(ReportTitlePath, fontReportTitlePath);
             ReportTitlePath_Padding = fontSizeReportTitlePath.Height / 8;
             ReportTitlePath_Top = heightOffsetFromPaper + fontSizeTitle.Height + ReportTitlePath_Padding;
-            ReportTitlePath_LeftMargin = 50.0f - e.PageSettings.PrintableArea.Left;
+            ReportTitlePath_LeftMargin = 50.0f - printableArea.Left;
             g.DrawString(ReportTitlePath, fontReportTitlePath, System.Drawing.Brushes.Black, ReportTitlePath_LeftMargin, ReportTitlePath_Top);
 
             // LHS text box.
@@ -730,19 +735,19 @@ namespace DL4c
             System.Drawing.SizeF copyrightTextSize = g.MeasureString(strPrintedReportCopyrightInfo, fontReportTitlePath);
 
             // Print copyright line at bottom of report.
-            System.Drawing.RectangleF rectCopyrightInfo = e.PageSettings.PrintableArea;
-            float copyrightInfoY = rectCopyrightInfo.Height - (50.0f - e.PageSettings.PrintableArea.Top);
-            g.DrawString(strPrintedReportCopyrightInfo, fontReportTitlePath, System.Drawing.Brushes.Black, (e.PageSettings.PrintableArea.Width - copyrightTextSize.Width) / 2, copyrightInfoY);
+            System.Drawing.RectangleF rectCopyrightInfo = printableArea;
+            float copyrightInfoY = rectCopyrightInfo.Height - (50.0f - printableArea.Top);
+            g.DrawString(strPrintedReportCopyrightInfo, fontReportTitlePath, System.Drawing.Brushes.Black, (printableArea.Width - copyrightTextSize.Width) / 2, copyrightInfoY);
 
             // Get report text.
             string strRptText;
             System.Drawing.Font rptFont;
 
             // Set height of text box.
-            System.Drawing.RectangleF rectReportTitle = e.PageSettings.PrintableArea;
+            System.Drawing.RectangleF rectReportTitle = printableArea;
             // The box runs from rectY down to a half-inch margin above the paper bottom, less a
             // quarter of the small font height.
-            float rectHeight = rectReportTitle.Height - rectY - (50.0f - e.PageSettings.PrintableArea.Top);
+            float rectHeight = rectReportTitle.Height - rectY - (50.0f - printableArea.Top);
             rectHeight -= (fontSizeReportTitlePath.Height / 4);   // Cosmetic fix for putting report on one page height.
             g.DrawRectangle(System.Drawing.Pens.Black, rectX, rectY, rectWidth, rectHeight);
 
@@ -755,10 +760,10 @@ namespace DL4c
 
             // RHS Graphs
             float rectPlotX = rectX + rectWidth + 10;
-            System.Drawing.RectangleF rectReportTitleFrame = e.PageSettings.PrintableArea;
+            System.Drawing.RectangleF rectReportTitleFrame = printableArea;
             // Plot width is what remains between the text box (plus a 10-unit gap) and a half-inch
             // right margin.
-            float rectPlotWidth = rectReportTitleFrame.Width - rectPlotX - (50.0f - e.PageSettings.PrintableArea.Left);
+            float rectPlotWidth = rectReportTitleFrame.Width - rectPlotX - (50.0f - printableArea.Left);
 
             float rectFrontEndPlotY, rectOpenClosePlotY, rectSummaryPlotY, rectPlotHeight;
             rectFrontEndPlotY = rectY;

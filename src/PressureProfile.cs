@@ -144,6 +144,8 @@ namespace DL4c
 	    /// </summary>
 	    public void SetupFrontEndPoint()
 	    {
+		    FilterPressureData();   // The log is filtered before the heater-removal point is searched.
+
 		    try
 		    {
 			    int TimeToSearch;
