@@ -196,6 +196,10 @@ namespace DL4c
             // Saved at once so the next start opens in this language.
             regKeyData.SetValue("Display Language", strDisplayLanguage);
             SetupFormDL4text();
+            // The plot titles are set as the panels paint.
+            panelFrontEnd.Invalidate();
+            panelOpenClose.Invalidate();
+            panelSummary.Invalidate();
             if (bReportLoaded)
             {
                 RptText.BuildReportTextPages();  // Changing menu item language.
