@@ -13,7 +13,6 @@ namespace DL4c
         static void Main(string[] args)
         {
             Application.EnableVisualStyles();
-            Application.SetCompatibleTextRenderingDefault(false);
             Application.Run(new FormDL4c(args));
         }
     }
