@@ -49,11 +49,6 @@ namespace DL4c.Tests
             return obj.GetType().GetField(strName, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(obj);
         }
 
-        public static void Set(object obj, string strName, object value)
-        {
-            obj.GetType().GetField(strName, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(obj, value);
-        }
-
         public static object Call(object obj, string strName, params object[] args)
         {
             return obj.GetType().GetMethod(strName, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(obj, args);
