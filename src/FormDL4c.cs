@@ -977,6 +977,9 @@ namespace DL4c
             // mode.
             labelSummary.Left = labelOpenClose.Left;
             labelSummary.TextAlign = ContentAlignment.TopLeft;
+
+            buttonPrevious.Visible = CurrentFileInx > 0;
+            buttonNext.Visible = CurrentFileInx != -1 && CurrentFileInx < listFileName.Count - 1;
         }
 
         private void buttonExitAnalzyer_Click(object sender, EventArgs e)

@@ -97,6 +97,16 @@ namespace DL4c.Tests
                 Button next = Ui.Find<Button>(form, "buttonNext");
                 Assert.True(previous.Visible && next.Visible);
 
+                // The analyzer hides the arrows; its Exit shows them again as the folder allows.
+                Action analyzeAndExit = () =>
+                {
+                    Ui.Find<Button>(form, "buttonAnalyze").PerformClick();
+                    Assert.False(previous.Visible || next.Visible);
+                    Ui.Find<Button>(form, "buttonExitAnalzyer").PerformClick();
+                };
+                analyzeAndExit();
+                Assert.True(previous.Visible && next.Visible);
+
                 next.PerformClick();
                 Assert.EndsWith(" - J003.DL4", form.Text);
                 Assert.True(previous.Visible && !next.Visible);
@@ -104,6 +114,8 @@ namespace DL4c.Tests
                 previous.PerformClick();
                 previous.PerformClick();
                 Assert.EndsWith(" - J001.DL4", form.Text);
+                Assert.True(!previous.Visible && next.Visible);
+                analyzeAndExit();
                 Assert.True(!previous.Visible && next.Visible);
             }
         }
