@@ -857,9 +857,12 @@ namespace DL4c
         #region AnalyzerButton
         private void buttonAnalyze_Click(object sender, EventArgs e)
         {
+            // Without logged points there is nothing for the cursors to read.
+            if (JointReport.aListPressurePSI.Count == 0)
+                return;
             ShowAnalyzerControls();
             SetupAnalyzerControlLocations();  // Only done once, but populate once data is loaded.
-            trackBarLeft.Minimum = trackBarRight.Maximum = 1;
+            trackBarLeft.Minimum = trackBarRight.Minimum = 1;
             // Both cursors span every point: left starts at point 1, right at the point count.
             trackBarLeft.Maximum = trackBarRight.Maximum = JointReport.aListPressurePSI.Count;
             trackBarLeft.Value = trackBarLeft.Minimum;

@@ -79,6 +79,10 @@ namespace DL4c.Tests
                 // The unreadable file and the bad version each raise a message box first.
                 open(strNotReport, 2);
                 Assert.Equal("Incorrect Data Version", Ui.Find<TextBox>(form, "textBoxReport").Text);
+                // With no logged points the analyzer does not start.
+                Ui.Find<Button>(form, "buttonAnalyze").PerformClick();
+                Ui.Paint();
+                Assert.False(Ui.Find<TrackBar>(form, "trackBarLeft").Visible);
             }
         }
 
