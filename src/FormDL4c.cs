@@ -264,7 +264,8 @@ namespace DL4c
 
             // Get report path from open file dialog.
             openFileDialogDL4.Multiselect = false;
-            openFileDialogDL4.ShowDialog();
+            if (openFileDialogDL4.ShowDialog() != DialogResult.OK)
+                return;
             strReportFileNameWithPath = openFileDialogDL4.FileName.Trim();
             strReportFileNameOnly = openFileDialogDL4.SafeFileName.Trim();
             SetupReportFile();
@@ -278,7 +279,7 @@ namespace DL4c
             strPath = Path.GetDirectoryName(strReportFileNameWithPath);
             // Besides skipping a rescan of the same folder, this check stops recursion.
             // UpdateFileSelector calls SetupReportFile, which calls back here, and the path
-            // already stored in strPathOnly makes that second call return at once. So strPathOnly
+            // already stored in strPathOnly makes that second call skip the rescan. So strPathOnly
             // must be assigned before UpdateFileSelector runs.
             if (strPath != strPathOnly)  // Ignore same folder request.
             {
@@ -294,6 +295,12 @@ namespace DL4c
                                        //   so direct sorting will give sorted numeric order.
                 CurrentFileInx = listFileName.FindIndex(s => s == strReportFileNameWithPath);  // Loc of clicked file in list..
                 UpdateFileSelector();  // Enable/Disable PreviousFile and NextFile buttons.
+            }
+            else   // Same folder: the index and the arrows follow the file, which is loaded already.
+            {
+                CurrentFileInx = listFileName.FindIndex(s => s == strReportFileNameWithPath);
+                buttonPrevious.Visible = CurrentFileInx > 0;
+                buttonNext.Visible = CurrentFileInx != -1 && CurrentFileInx < listFileName.Count - 1;
             }
         }
 
@@ -335,8 +342,7 @@ namespace DL4c
 
             textBoxReport.Text = "";
             JointReport.InitReportFileData();
-            // An empty path is the only cancel signal here; the open dialog's result is not
-            // checked.
+            // A cancelled open dialog never gets here; an empty path means no file was chosen.
             if (strReportFileNameWithPath != "")   // User did not hit cancel button.
             {
                 Boolean ReportError = true;
@@ -1059,7 +1065,8 @@ namespace DL4c
 
             // Build list of report filenames...
             openFileDialogDL4.Multiselect = true;
-            openFileDialogDL4.ShowDialog();
+            if (openFileDialogDL4.ShowDialog() != DialogResult.OK)
+                return;
             aListFileNamesWithPath.Clear();
             aListFileNamesOnly.Clear();
             aListFileNamesWithPath.AddRange(openFileDialogDL4.FileNames);

@@ -75,6 +75,12 @@ namespace DL4c.Tests
                 open(strWithoutSpecs, 0);
                 Assert.Equal("AlreTix DL4c v1.0.8 - J002.DL4", form.Text);
                 Assert.False(Ui.Find<CheckBox>(form, "checkBoxFusionGuide").Visible);
+                Assert.True(Ui.Find<Button>(form, "buttonPrevious").Visible);   // J002 follows J001 in its folder
+
+                // A cancelled dialog leaves the report and its search settings as they are.
+                Ui.Find<NumericUpDown>(form, "numericUpDownSearchPercentage").Value = 50;
+                Ui.Answering(() => Ui.Item<ToolStripMenuItem>(form, "openToolStripMenuItem").PerformClick(), Ui.Press("Cancel"));
+                Assert.Equal(50, Ui.Find<NumericUpDown>(form, "numericUpDownSearchPercentage").Value);
 
                 // The unreadable file and the bad version each raise a message box first.
                 open(strNotReport, 2);
