@@ -868,7 +868,7 @@ namespace DL4c
 			    g.FillRectangle(new SolidBrush(Color.LightGreen), StartX, StartY, RectWidth, RectHeight);
 
 
-		    StartX = TimeToXcoord(FrontEndTimeMS - (FormDL4c.JointReport.MaxOpenCloseTimeInSeconds * _SECONDS), rectPlot);
+		    StartX = TimeToXcoord(FrontEndTimeMS - (FormDL4c.JointReport.MaxOpenCloseTimeInSeconds / 2 * _SECONDS), rectPlot);
 		    if (StartX < rectPlot.Left)
 			    StartX = rectPlot.Left;
 

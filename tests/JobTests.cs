@@ -189,6 +189,10 @@ namespace DL4c.Tests
                 CheckBox guide = Ui.Find<CheckBox>(form, "checkBoxFusionGuide");
                 Assert.True(guide.Visible && guide.Checked);
                 Assert.True(Plots.Shaded(form));
+                // The open/close allowance (pink) is centred on the heater-removal point, so it
+                // begins where the soak band (green) ends, half the allowance before that point.
+                using (Bitmap bmp = Plots.Draw(form, ePlotType.eOpenClose))
+                    Assert.InRange(Plots.Columns(bmp, Color.LightPink).First() - Plots.Columns(bmp, Color.LightGreen).Last(), 0, 2);
 
                 guide.Checked = false;
                 Assert.False(FormDL4c.JointReport.bUserShowSpecRanges);

@@ -15,17 +15,27 @@ namespace DL4c.Tests
         /// </summary>
         public static bool Shaded(FormDL4c form)
         {
-            using (Bitmap bmp = new Bitmap(600, 300))
+            using (Bitmap bmp = Draw(form, ePlotType.eSummary))
+                return Columns(bmp, Color.LightGreen).Length > 0;
+        }
+
+        public static Bitmap Draw(FormDL4c form, ePlotType plot)
+        {
+            Bitmap bmp = new Bitmap(600, 300);
             using (Graphics g = Graphics.FromImage(bmp))
             {
                 g.Clear(Color.White);
-                ((PressureProfile)Ui.Get(form, "pressurePlot")).DrawPressureProfile(ePlotType.eSummary, 0f, 0f, 560, 300, 300, g);
-                for (int x = 0; x < bmp.Width; x++)
-                    for (int y = 0; y < bmp.Height; y++)
-                        if (bmp.GetPixel(x, y).ToArgb() == Color.LightGreen.ToArgb())
-                            return true;
+                ((PressureProfile)Ui.Get(form, "pressurePlot")).DrawPressureProfile(plot, 0f, 0f, 560, 300, 300, g);
             }
-            return false;
+            return bmp;
+        }
+
+        /// <summary>
+        /// The x of each column that holds the colour, left to right.
+        /// </summary>
+        public static int[] Columns(Bitmap bmp, Color color)
+        {
+            return Enumerable.Range(0, bmp.Width).Where(x => Enumerable.Range(0, bmp.Height).Any(y => bmp.GetPixel(x, y).ToArgb() == color.ToArgb())).ToArray();
         }
 
         /// <summary>
