@@ -267,7 +267,11 @@ namespace DL4c
         // writes this object to a simple binary file: the file name is the full path
         public void WriteToFile()
         {
-            if (bError == true) return;
+            if (bError == true)
+            {
+                MessageBox.Show(FormDL4c.GetDisplayText(161), "Writing Report File");
+                return;
+            }
 
             int iPicNum;
             try {
@@ -534,8 +538,8 @@ namespace DL4c
                         // check for valid data in strDataVersion, e.g. "DL4-000"
                         if(CheckDataVersion() == false)
                         {
-                            // The only false return. Any exception in the rest of the read is
-                            // reported in a message box, but the method still returns true.
+                            // Any failure in the rest of the read sets bError, which is
+                            // reported in a message box, and the method returns false too.
                             return false;
                         }
                         ReadStringFromFile(ref strSoftwareVersion, br, true);
@@ -643,9 +647,10 @@ namespace DL4c
                 }
             }
             catch (Exception err) {
+                bError = true;
                 MessageBox.Show(err.Message, "Reading Report Data");
             }
-        	return true;
+        	return !bError;
         }
 
         //////////////////////////////////////////////////////////////////////
