@@ -429,6 +429,7 @@ namespace DL4c
                 RptText.BuildReportTextPages();
                 textBoxReport.Text = RptText.rText;
             }
+            VTaForm.Dispose();
         }
         #endregion
 
@@ -831,6 +832,10 @@ namespace DL4c
             if (pressurePlot.bAnalyzer == false)   // No summary in Analyzer mode.
                 pressurePlot.DrawPressureProfile(ePlotType.eSummary, rectPlotX, (rectSummaryPlotY + PlotTitleOffref),
                                                  rectPlotWidth, (rectPlotHeight - PlotTitleOffref), RcRtSummary.Bottom, g);
+            fontTitle.Dispose();
+            fontReportTitlePath.Dispose();
+            rptFont.Dispose();
+            fontPlotTitle.Dispose();
 
             // !!! EXIT IF PRINTING A BUNCH OF REPORTS !!!
             if (bPrintManyReports)
@@ -1142,6 +1147,7 @@ namespace DL4c
         {
             FormPhotos VTaForm = new FormPhotos();
             VTaForm.ShowDialog();
+            VTaForm.Dispose();
         }
 
         //----------

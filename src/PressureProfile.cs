@@ -553,7 +553,7 @@ namespace DL4c
 		    for (i = m_nTimeGridSize; i < (m_nTimeMax - m_nTimeMin); i += m_nTimeGridSize)
 		    {
 			    x = TimeToXcoord(i + m_nTimeMin, rectPlot);
-			    g.DrawLine(new Pen(Color.LightGray), x, rectPlot.Top, x, rectPlot.Bottom);
+			    g.DrawLine(Pens.LightGray, x, rectPlot.Top, x, rectPlot.Bottom);
 
 			    if (graphType == ePlotType.eOpenClose)
 				    strFmt = TimeCntToHrMnSecSub(i + m_nTimeMin, true);
@@ -582,7 +582,7 @@ namespace DL4c
 			    // placed.
 			    f = j * m_dPressFact;
 			    y = psiToYcoord(f, rectPlot, bottom);
-			    g.DrawLine(new Pen(Color.LightGray), rectPlot.Left, y, rectPlot.Right, y);
+			    g.DrawLine(Pens.LightGray, rectPlot.Left, y, rectPlot.Right, y);
 
 			    strFmt = String.Format("{0}", j);
 
@@ -716,6 +716,7 @@ namespace DL4c
 					    g.DrawLine(p1, X1, Y1, X2, Y2);
 				    }
 			    }
+			    p1.Dispose();
 
 
 			    if (X2 > rectPlot.Right)
@@ -830,7 +831,7 @@ namespace DL4c
 		    }
 
 		    if (RectWidth > 0)
-			    g.FillRectangle(new SolidBrush(Color.LightSalmon), StartX, StartY, RectWidth, RectHeight);
+			    g.FillRectangle(Brushes.LightSalmon, StartX, StartY, RectWidth, RectHeight);
 
 
 		    StartX = TimeToXcoord(FrontEndTimeMS - ((FormDL4c.JointReport.MinSoakTimeInSeconds + FormDL4c.JointReport.MaxOpenCloseTimeInSeconds / 2) * _SECONDS), rectPlot);
@@ -865,7 +866,7 @@ namespace DL4c
 			    RectWidth = rectPlot.Right - StartX;
 
 		    if (RectWidth > 0)
-			    g.FillRectangle(new SolidBrush(Color.LightGreen), StartX, StartY, RectWidth, RectHeight);
+			    g.FillRectangle(Brushes.LightGreen, StartX, StartY, RectWidth, RectHeight);
 
 
 		    StartX = TimeToXcoord(FrontEndTimeMS - (FormDL4c.JointReport.MaxOpenCloseTimeInSeconds / 2 * _SECONDS), rectPlot);
@@ -887,7 +888,7 @@ namespace DL4c
 			    StartX = rectPlot.Left;
 		    }
 
-		    g.FillRectangle(new SolidBrush(Color.LightPink), StartX, StartY, RectWidth, RectHeight);
+		    g.FillRectangle(Brushes.LightPink, StartX, StartY, RectWidth, RectHeight);
 
 
 		    StartX = TimeToXcoord(FrontEndTimeMS, rectPlot);
@@ -904,7 +905,7 @@ namespace DL4c
 		    if ((RectWidth + StartX) > rectPlot.Right)
 			    RectWidth = rectPlot.Right - StartX;
 
-		    g.FillRectangle(new SolidBrush(Color.LightBlue), StartX, StartY, RectWidth, RectHeight);
+		    g.FillRectangle(Brushes.LightBlue, StartX, StartY, RectWidth, RectHeight);
 
 
 		    SolidBrush br;
@@ -926,6 +927,7 @@ namespace DL4c
 			    RectWidth = rectPlot.Right - StartX;
 
 		    g.FillRectangle(br, StartX, StartY, RectWidth, RectHeight);
+		    br.Dispose();
 	    }
 
         public void DrawPressureProfile(ePlotType GraphType, float left, float top, float width, float height, float bottom, Graphics gG)
@@ -957,6 +959,8 @@ namespace DL4c
 		    PlotRanges(rectPlot, bottom);
 		    PlotGrids(rectPlot, bottom);
 		    PlotData(rectPlot, bottom);
+		    f.Dispose();
+		    br.Dispose();
 	    }
 
     }
