@@ -299,9 +299,16 @@ namespace DL4c
             else   // Same folder: the index and the arrows follow the file, which is loaded already.
             {
                 CurrentFileInx = listFileName.FindIndex(s => s == strReportFileNameWithPath);
-                buttonPrevious.Visible = CurrentFileInx > 0;
-                buttonNext.Visible = CurrentFileInx != -1 && CurrentFileInx < listFileName.Count - 1;
+                ShowFileArrows();
             }
+        }
+
+        //--------
+        // Shows each arrow only where the folder list holds a file on that side of the current one.
+        private void ShowFileArrows()
+        {
+            buttonPrevious.Visible = CurrentFileInx > 0;
+            buttonNext.Visible = CurrentFileInx != -1 && CurrentFileInx < listFileName.Count - 1;
         }
 
         //--------
@@ -992,8 +999,7 @@ namespace DL4c
             labelSummary.Left = labelOpenClose.Left;
             labelSummary.TextAlign = ContentAlignment.TopLeft;
 
-            buttonPrevious.Visible = CurrentFileInx > 0;
-            buttonNext.Visible = CurrentFileInx != -1 && CurrentFileInx < listFileName.Count - 1;
+            ShowFileArrows();
         }
 
         private void buttonExitAnalzyer_Click(object sender, EventArgs e)
