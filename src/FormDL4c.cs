@@ -427,16 +427,16 @@ namespace DL4c
         //--------
         private void buttonAppendNotes_Click(object sender, EventArgs e)
         {
-            FormAppendNotes VTaForm = new FormAppendNotes();
+            FormAppendNotes notesForm = new FormAppendNotes();
 
-            VTaForm.textBoxNotes.Text = JointReport.strNotes.Trim();
-            VTaForm.ShowDialog();
-            if (VTaForm.bNotesAppended)
+            notesForm.textBoxNotes.Text = JointReport.strNotes.Trim();
+            notesForm.ShowDialog();
+            if (notesForm.bNotesAppended)
             {
                 RptText.BuildReportTextPages();
                 textBoxReport.Text = RptText.rText;
             }
-            VTaForm.Dispose();
+            notesForm.Dispose();
         }
         #endregion
 
@@ -1151,9 +1151,9 @@ namespace DL4c
 
         private void pictureBoxShowPhoto_Click(object sender, EventArgs e)
         {
-            FormPhotos VTaForm = new FormPhotos();
-            VTaForm.ShowDialog();
-            VTaForm.Dispose();
+            FormPhotos photosForm = new FormPhotos();
+            photosForm.ShowDialog();
+            photosForm.Dispose();
         }
 
         //----------

@@ -930,9 +930,9 @@ namespace DL4c
 		    br.Dispose();
 	    }
 
-        public void DrawPressureProfile(ePlotType GraphType, float left, float top, float width, float height, float bottom, Graphics gG)
+        public void DrawPressureProfile(ePlotType GraphType, float left, float top, float width, float height, float bottom, Graphics graphics)
         {
-            g = gG;
+            g = graphics;
 
 		    graphType = GraphType;
 
