@@ -385,7 +385,7 @@ namespace DL4c
 		    else
 		    {
 			    // Picks a step for the span. For example, a 20000 ms span falls in the under-40000
-			    // band and gets FrontEndStopOffset, which is 5 s.
+			    // band and gets a 5 s step.
 			    int d = m_nTimeMax - m_nTimeMin;
 
 			    if (d < 700)
@@ -410,7 +410,7 @@ namespace DL4c
 			    }
 			    else if (d < 40000)
 			    {
-                    m_nTimeGridSize = FrontEndStopOffset;
+                    m_nTimeGridSize = 5 * _SECONDS;
 			    }
 			    else if (d < 70000)
 			    {

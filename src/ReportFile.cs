@@ -269,7 +269,7 @@ namespace DL4c
         {
             if (bError == true)
             {
-                MessageBox.Show(FormDL4c.GetDisplayText(161), "Writing Report File");
+                MessageBox.Show(FormDL4c.GetDisplayText((int)DL4cTEXT.INVALID_REPORT_FILE), "Writing Report File");
                 return;
             }
 
@@ -507,13 +507,13 @@ namespace DL4c
         		}
         		catch(Exception err)
         		{
-        			MessageBox.Show(err.Message, FormDL4c.GetDisplayText(161));
+        			MessageBox.Show(err.Message, FormDL4c.GetDisplayText((int)DL4cTEXT.INVALID_REPORT_FILE));
         			return(false);
         		}
         		return(true);
         	}
         	// else: Not a valid data file
-            MessageBox.Show(FormDL4c.GetDisplayText(161));
+            MessageBox.Show(FormDL4c.GetDisplayText((int)DL4cTEXT.INVALID_REPORT_FILE));
             return(false);
         }
         
