@@ -102,8 +102,7 @@ namespace DL4c
             InitializeComponent();
 
             // Launch window is 70% of screen width.
-            Rectangle Area = new Rectangle();
-            Area = Screen.PrimaryScreen.WorkingArea;
+            Rectangle Area = Screen.PrimaryScreen.WorkingArea;
             // Width is 70% of the primary working area, height is full; e.g. 1920 x 1040 gives
             // 1344 x 1040.
             this.Size = new Size((Area.Width * 7) / 10, Area.Height);
@@ -576,9 +575,9 @@ namespace DL4c
             switch (JointReport.PressureUnitInx)
             {
                 default:   return (PSItoConvert.ToString("F0") + "psi");
-                case 1:    double Bars = (double)PSItoConvert / 14.5;   return (Bars.ToString("F1") + "bar");
-                case 2:    double KPa = (double)PSItoConvert / 14.2;    return (KPa.ToString("F1") + "kg/cm²");
-                case 3:    double MPa = (double)PSItoConvert / 145.0;   return (MPa.ToString("F3") + "MPa");
+                case 1:    double Bars = PSItoConvert / 14.5;   return (Bars.ToString("F1") + "bar");
+                case 2:    double KPa = PSItoConvert / 14.2;    return (KPa.ToString("F1") + "kg/cm²");
+                case 3:    double MPa = PSItoConvert / 145.0;   return (MPa.ToString("F3") + "MPa");
             }
         }
 
@@ -730,9 +729,8 @@ namespace DL4c
             float ReportTitlePath_Padding;
             float ReportTitlePath_LeftMargin, ReportTitlePath_Top;
 
-            System.Drawing.RectangleF rect = printableArea;
             // Centred across the printable width.
-            widthOffsetFromPaper = (rect.Width - fontSizeTitle.Width) / 2;
+            widthOffsetFromPaper = (printableArea.Width - fontSizeTitle.Width) / 2;
             heightOffsetFromPaper = 50.0f - (fontSizeTitle.Height / 8) - printableArea.Top;
             g.DrawString(MasterTitleText, fontTitle, System.Drawing.Brushes.Black, widthOffsetFromPaper, heightOffsetFromPaper);
 
@@ -753,8 +751,7 @@ namespace DL4c
             System.Drawing.SizeF copyrightTextSize = g.MeasureString(strPrintedReportCopyrightInfo, fontReportTitlePath);
 
             // Print copyright line at bottom of report.
-            System.Drawing.RectangleF rectCopyrightInfo = printableArea;
-            float copyrightInfoY = rectCopyrightInfo.Height - (50.0f - printableArea.Top);
+            float copyrightInfoY = printableArea.Height - (50.0f - printableArea.Top);
             g.DrawString(strPrintedReportCopyrightInfo, fontReportTitlePath, System.Drawing.Brushes.Black, (printableArea.Width - copyrightTextSize.Width) / 2, copyrightInfoY);
 
             // Get report text.
@@ -762,10 +759,9 @@ namespace DL4c
             System.Drawing.Font rptFont;
 
             // Set height of text box.
-            System.Drawing.RectangleF rectReportTitle = printableArea;
             // The box runs from rectY down to a half-inch margin above the paper bottom, less a
             // quarter of the small font height.
-            float rectHeight = rectReportTitle.Height - rectY - (50.0f - printableArea.Top);
+            float rectHeight = printableArea.Height - rectY - (50.0f - printableArea.Top);
             rectHeight -= (fontSizeReportTitlePath.Height / 4);   // Cosmetic fix for putting report on one page height.
             g.DrawRectangle(System.Drawing.Pens.Black, rectX, rectY, rectWidth, rectHeight);
 
@@ -778,10 +774,9 @@ namespace DL4c
 
             // RHS Graphs
             float rectPlotX = rectX + rectWidth + 10;
-            System.Drawing.RectangleF rectReportTitleFrame = printableArea;
             // Plot width is what remains between the text box (plus a 10-unit gap) and a half-inch
             // right margin.
-            float rectPlotWidth = rectReportTitleFrame.Width - rectPlotX - (50.0f - printableArea.Left);
+            float rectPlotWidth = printableArea.Width - rectPlotX - (50.0f - printableArea.Left);
 
             float rectFrontEndPlotY, rectOpenClosePlotY, rectSummaryPlotY, rectPlotHeight;
             rectFrontEndPlotY = rectY;

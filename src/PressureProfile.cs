@@ -117,8 +117,8 @@ namespace DL4c
                                       || (short)FormDL4c.JointReport.aListPressurePSI[i] > (short)FormDL4c.JointReport.aListPressurePSI[i + 1]
                                       || (short)FormDL4c.JointReport.aListPressurePSI[i + 1] > (short)FormDL4c.JointReport.aListPressurePSI[i + 2])
                                     {
-                                        FormDL4c.JointReport.aListPressurePSI[i] = (short)FormDL4c.JointReport.aListPressurePSI[i - 1];
-                                        FormDL4c.JointReport.aListPressurePSI[i + 1] = (short)FormDL4c.JointReport.aListPressurePSI[i - 1];
+                                        FormDL4c.JointReport.aListPressurePSI[i] = FormDL4c.JointReport.aListPressurePSI[i - 1];
+                                        FormDL4c.JointReport.aListPressurePSI[i + 1] = FormDL4c.JointReport.aListPressurePSI[i - 1];
                                     }
 						        }
 						    }
@@ -170,7 +170,7 @@ namespace DL4c
                     int LastTime = (int)FormDL4c.JointReport.aListTimeMS[TotalCount - 1];
                     // For example, with a last time of 600000 ms and SearchPercent at 50, only
                     // points before 300000 ms qualify.
-                    TimeToSearch = ((int)FormDL4c.JointReport.aListTimeMS[TotalCount - 1] * FormDL4c.SearchPercent) / 100;
+                    TimeToSearch = (LastTime * FormDL4c.SearchPercent) / 100;
 				    j = TotalCount - 2;	// start near the end and work backwards
 
 				    for (; j > 0; j--)
@@ -250,9 +250,7 @@ namespace DL4c
 	    /// </summary>
 	    private static string ConvertPSItoForamttedString(int PSItoConvert, int UnitInx)
         {
-            int Inx = UnitInx;
-        
-            switch (Inx)
+            switch (UnitInx)
 		    {
 			    default:   // PSI			
 				    return String.Format("{0,5}", PSItoConvert);
@@ -482,8 +480,7 @@ namespace DL4c
 				    break;
 		    }
 
-		    float xx = (float)m_npsiMax / m_dPressFact;
-		    m_nPressMax = (int)(xx);
+		    m_nPressMax = (int)(m_npsiMax / m_dPressFact);
 
 		    // Steps up through the grid sizes until at most 5 lines fit. The maximum is then
 		    // rounded up to the next whole step, so the top of the axis sits one step above the
@@ -539,8 +536,7 @@ namespace DL4c
 		    SizeF measuredSize;
 		    measuredSize = g.MeasureString(str, f1);
 
-		    float MinXlabelPos = 3;
-		    MinXlabelPos = rectPlot.Left - (measuredSize.Width / 2);
+		    float MinXlabelPos = rectPlot.Left - (measuredSize.Width / 2);
 		    float MinXlabelPosRight = MinXlabelPos + measuredSize.Width;
 		    g.DrawString(str, f2, br1, MinXlabelPos, rectPlot.Bottom);
 
@@ -609,13 +605,11 @@ namespace DL4c
         /// </summary>
         private float psiToYcoord(float psiPress, RectangleF rectPlot, float bottom)
 	    {
-		    float rectHeight, temp;
+		    float rectHeight;
 
 		    rectHeight = rectPlot.Bottom - rectPlot.Top;
 
-		    temp = rectPlot.Bottom - ((psiPress * rectHeight) / m_npsiMax);
-
-		    float ret = temp;
+		    float ret = rectPlot.Bottom - ((psiPress * rectHeight) / m_npsiMax);
 		    if (ret >= bottom)
 			    ret = bottom;
 
@@ -631,7 +625,7 @@ namespace DL4c
 	    /// </summary>
 	    private float TimeToXcoord(int Time, RectangleF rectPlot)
 	    {
-		    float rectWidth, temp, ret;
+		    float rectWidth, temp;
 
 		    rectWidth = rectPlot.Right - rectPlot.Left;
 		    Time -= m_nTimeMin;
@@ -642,8 +636,7 @@ namespace DL4c
 		    temp = (Time * rectWidth) / (m_nTimeMax - m_nTimeMin);
 		    temp += rectPlot.Left;
 
-		    ret = temp;
-		    return (ret);
+		    return (temp);
 	    }
 
 	    /// <summary>
@@ -879,9 +872,9 @@ namespace DL4c
 		    int RectHeightInPSI = m_npsiMax;
 		    StartY = psiToYcoord(RectHeightInPSI, rectPlot, bottom);
 		    if (FormDL4c.JointReport.bDL4mUGSIreport)
-			    RectHeight = (float)GetRangeRectHeight(RectHeightInPSI, rectPlot);
+			    RectHeight = GetRangeRectHeight(RectHeightInPSI, rectPlot);
 		    else
-			    RectHeight = (float)GetRangeRectHeight(RectHeightInPSI - FormDL4c.JointReport.MaxSoakPressurePSI, rectPlot);
+			    RectHeight = GetRangeRectHeight(RectHeightInPSI - FormDL4c.JointReport.MaxSoakPressurePSI, rectPlot);
 		    if (StartX < rectPlot.Left)
 		    {
 			    RectWidth = rectPlot.Left - StartX;
@@ -897,7 +890,7 @@ namespace DL4c
 
 		    RectWidth = GetRangeRectWidth((int)StartX, FormDL4c.JointReport.MinFuseTimeInSeconds, rectPlot);
 		    if (FormDL4c.JointReport.bDL4mUGSIreport)
-			    RectWidth = (float)rectPlot.Right - StartX;
+			    RectWidth = rectPlot.Right - StartX;
 
 		    StartY = psiToYcoord(FormDL4c.JointReport.MaxFusePressurePSI, rectPlot, bottom);
 		    RectHeight = GetRangeRectHeight(FormDL4c.JointReport.MaxFusePressurePSI - FormDL4c.JointReport.MinFusePressurePSI, rectPlot);

@@ -293,13 +293,13 @@ namespace DL4c
 		            	WriteStringToFile(strDateAndTime, bw, true);
                 		WriteStringToFile(strOperatorNumber, bw, true);
                 		WriteStringToFile(strJobNumber, bw, true);
-						bw.Write((int)JointNumber);
+						bw.Write(JointNumber);
                 		WriteStringToFile(strMachineID, bw, true);
                 		WriteStringToFile(strMachineModel, bw, true);
 						WriteStringToFile(strPistonArea, bw, true);
                 		WriteStringToFile(strFusionTypeAndSpec, bw, true);
                 		WriteStringToFile(strPipeMaterial, bw, true);
-                		bw.Write((short)PressureUnitInx);
+                		bw.Write(PressureUnitInx);
                 		WriteStringToFile(strPressureUnit, bw, true);
                 		WriteStringToFile(strBeadIFP, bw, true);
                 		WriteStringToFile(strSoakIFP, bw, true);
@@ -316,11 +316,11 @@ namespace DL4c
 		                WriteStringToFile(strRecFuseTime, bw, true);
 		                WriteStringToFile(strRecCoolTime, bw, true);
 		                WriteStringToFile(strDragPressure, bw, true);
-						bw.Write((short)MaxPressurePSI);
+						bw.Write(MaxPressurePSI);
 		                // The count is taken from aListTimeMS but the loop runs over
 		                // aListPressurePSI. Both lists must hold the same number of entries, or
 		                // the record count and the records that follow will not match.
-		                bw.Write((int)aListTimeMS.Count);
+		                bw.Write(aListTimeMS.Count);
 		                for (int listNum = 0; listNum < aListPressurePSI.Count; listNum++)
 		                {
 		                    // The unboxing casts need the time list to hold boxed ints and the
@@ -372,7 +372,7 @@ namespace DL4c
 		                                    // followed by that many bytes. The cast to int limits
 		                                    // a photo to int.MaxValue bytes.
 		                                    int iLength = (int)fs2.Length;
-		                                    bw.Write((int)iLength);
+		                                    bw.Write(iLength);
 		                                    bw.Write(br.ReadBytes(iLength));
 		                                }
 		                            }
