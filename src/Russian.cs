@@ -1,10 +1,3 @@
-using System.IO.Ports;
-using System.Windows.Forms;
-using Microsoft;
-using System.Data.Common;
-using System.Resources;
-
-
 namespace DL4c
 {
     /// <summary>
