@@ -315,23 +315,12 @@ namespace DL4c
         //
         private void UpdateFileSelector()
         {
-            buttonPrevious.Visible = false;   // Default (for one file in folder).
-            buttonNext.Visible = false;
+            ShowFileArrows();
 
             // -1 means the current file was not found in the folder list; both arrows then stay
             // hidden and nothing is reloaded here.
             if (CurrentFileInx != -1)  // Has file in current folder.
             {
-                if (CurrentFileInx == listFileName.Count - 1)  // At end of list.
-                    buttonNext.Visible = false;
-                else
-                    buttonNext.Visible = true;
-
-                if (CurrentFileInx == 0)  // At beginning of list.
-                    buttonPrevious.Visible = false;
-                else
-                    buttonPrevious.Visible = true;
-
                 // The file at the current index is opened here every time, even if the index did
                 // not change.
                 strReportFileNameWithPath = listFileName[CurrentFileInx];
